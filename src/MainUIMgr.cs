@@ -179,7 +179,7 @@ public class MainUIMgr : MonoBehaviour
 
     public int skillclass;
 
-    private UIskinchanger uIskinchanger;
+    private IG_UIskinchanger uIskinchanger;
 
     private void Awake()
     {
@@ -205,7 +205,7 @@ public class MainUIMgr : MonoBehaviour
         }
 
         cACULATOR = GetComponent<CACULATOR>();
-        uIskinchanger = GetComponent<UIskinchanger>();
+        uIskinchanger = GetComponent<IG_UIskinchanger>();
 
         SkillCACULATOR = GetComponent<skillCACULATOR>();
         alliance_Status = GetComponent<Alliance_status>();
