@@ -153,18 +153,22 @@ public class BattleTests : Play
     }
 
     [Fact]
-    public void EnemiesTraceTheHeroAndEachKillPaysAndIsStored()
+    public void EnemiesTraceHitAndCastTheirSkillAtTheHero()
     {
-        Saved(("GOLD", 0), ("COURAGE", 0));
+        Saved(("STARTLEVEL", 6), ("BESTSTAGE_LV", 5));
         ToBattle();
-        Do("drag 100 0", "wait 2.5", "release", "wait 5");
+        Do("drag 100 0", "wait 2.5", "release");
         var hero = GameObject.FindGameObjectWithTag("Player");
-        Assert.Contains(GameObject.FindGameObjectsWithTag("Enemy"), e => e.GetComponent<EnemyMovement>().traceTarget == hero);
-        Fight(15);
-        int gold = int.Parse(Text("txtGold[0]"));
-        Assert.True(gold >= 10);
-        Assert.Equal(gold, ObscuredPrefs.GetInt("GOLD"));
-        Assert.Equal(int.Parse(Text("txtSpirit[0]")), ObscuredPrefs.GetInt("COURAGE"));
+        bool traced = false, skill = false;
+        for (int i = 0; i < 60 && !(traced && skill); i++)
+        {
+            Do("wait 0.5");
+            traced |= System.Array.Exists(GameObject.FindGameObjectsWithTag("Enemy"), e => e.GetComponent<EnemyMovement>().traceTarget == hero);
+            skill |= GameObject.Find("enemy_explosion") != null;
+        }
+        Assert.True(traced);
+        Assert.True(skill);
+        Assert.NotEqual("100 / 100", Text("PlayerHPtxt"));
     }
 
     [Fact]
@@ -187,28 +191,31 @@ public class BattleTests : Play
     }
 
     [Fact]
-    public void ClearingTheStageOpensTheClearWindowAndTheNextStage()
+    public void ClearingTheStagePaysEachKillAndOpensTheNextStage()
     {
-        Saved(("STARTLEVEL", 3), ("BESTSTAGE_LV", 1));
+        Saved(("GOLD", 0), ("COURAGE", 0));
         ObscuredPrefs.SetFloat("NEXUSHEALTH", 90);
         ToBattle();
-        Fight(150);
-        Assert.Equal("3 Stage Clear!", Text("endStage"));
+        Fight(60);
+        Assert.Equal("1 Stage Clear!", Text("endStage"));
         Assert.Equal("Go to the next stage.", Text("EDW"));
-        Assert.Equal(2, ObscuredPrefs.GetInt("BESTSTAGE_LV"));
+        Assert.Equal(50, ObscuredPrefs.GetInt("GOLD"));
+        Assert.Equal(25, ObscuredPrefs.GetInt("COURAGE"));
         Assert.Equal(94, ObscuredPrefs.GetFloat("NEXUSHEALTH"));
         Do("click GetGameClear", "wait 3");
-        Assert.Equal("4 Stage", Text("txtstage"));
+        Assert.Equal("2 Stage", Text("txtstage"));
     }
 
     [Fact]
     public void FallenDoorLosesTheStageAndReturnsToTheMainMenu()
     {
         ObscuredPrefs.SetFloat("NEXUSHEALTH", 4);
+        Saved(("STARTLEVEL", 3), ("BESTSTAGE_LV", 1));
         ToBattle();
         Do("drag 0 100", "wait 3", "release");
         for (int i = 0; i < 60 && Text("endStage") == null; i++) Do("wait 1");
-        Assert.Equal("1Stage Defeat!", Text("endStage"));
+        Assert.Equal("3Stage Defeat!", Text("endStage"));
+        Assert.Equal(2, ObscuredPrefs.GetInt("BESTSTAGE_LV"));
         Assert.Equal("Return to the main screen.", Text("EDW"));
         Assert.Equal(4, ObscuredPrefs.GetFloat("NEXUSHEALTH"));
         Do("click GetGameDefeat", "wait 1.5");
