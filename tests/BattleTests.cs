@@ -259,4 +259,63 @@ public class BattleTests : Play
         Do("click GetGameDefeat", "wait 1.5");
         Assert.Equal("Main", Scene);
     }
+
+    [Fact]
+    public void HeroIsKnockedBackStunnedAndSlowedForTheirTime()
+    {
+        ToBattle();
+        var skills = GameObject.Find("GameMgr").GetComponent<Skillgenerator>();
+        Hero.TakeDamage(5, 3, 1, GameObject.Find("Door").transform, 2, 1, 0.5f);
+        Assert.Equal(3, Hero.GetComponent<Rigidbody2D>().velocity.x, 3);
+        Assert.True(Shows("[ATK_Button] locked"));
+        Assert.Equal(1f, skills.normalATKcooldown);
+        Do("wait 1.1");
+        Assert.True(Shows("[ATK_Button]"));
+        var before = Sprites("Hero")[0];
+        Do("drag 100 0", "wait 0.5", "release");
+        Assert.InRange(Sprites("Hero")[0].x - before.x, 0.95f, 1.1f);
+        Do("wait 1");
+        Assert.Equal(0.5f, skills.normalATKcooldown);
+        before = Sprites("Hero")[0];
+        Do("drag 100 0", "wait 0.5", "release");
+        Assert.InRange(Sprites("Hero")[0].x - before.x, 1.45f, 1.6f);
+    }
+
+    [Fact]
+    public void CastingHoldsTheAttackAndADashEndsTheCast()
+    {
+        Saved(("WORRIOR_LV", 40));
+        ToBattle("click start_Skill", "click skillselect 4");
+        Do("click Skill1_Button", "click ATK_Button");
+        Assert.Null(GameObject.Find("worattack01"));
+        Do("click DASH_Button", "wait 1");
+        Assert.Null(GameObject.Find("castingframe"));
+        Assert.Null(GameObject.Find("groundcrash"));
+        Do("wait 4.5", "click Skill1_Button", "wait 0.8");
+        Assert.NotNull(GameObject.Find("groundcrash"));
+    }
+
+    [Fact]
+    public void StoredDoorHealthIsHeldWithinTheDoorsMaximum()
+    {
+        ObscuredPrefs.SetFloat("NEXUSHEALTH", 500);
+        Saved(("TOWER_0_LV", 2));
+        ToBattle();
+        Assert.Equal("120/120", Text("txtNesuxHP"));
+    }
+
+    [Fact]
+    public void ColdSlowsTheEnemiesItHitsForItsTime()
+    {
+        Saved(("CHARACTERCODE", 1), ("MAGICIAN_LV", 20), ("STARTLEVEL", 41), ("BESTSTAGE_LV", 40));
+        ToBattle("click start_Skill", "click skillselect 2");
+        Do("drag 100 0", "wait 3", "release");
+        for (int i = 0; i < 80 && !Sprites("Enemy").Exists(e => e.x - Sprites("Hero")[0].x < 2.5f); i++) Do("wait 0.25");
+        Do("click Skill1_Button", "wait 1.6");
+        var slowed = System.Array.FindAll(GameObject.FindGameObjectsWithTag("Enemy"), e => e.GetComponent<EnemyMovement>().speed < 1);
+        Assert.NotEmpty(slowed);
+        Assert.All(slowed, e => Assert.Equal(0.5f, e.GetComponent<EnemyMovement>().speed, 3));
+        Do("wait 3.5");
+        Assert.All(slowed, e => Assert.Equal(1f, e.GetComponent<EnemyMovement>().speed));
+    }
 }

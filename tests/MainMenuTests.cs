@@ -25,6 +25,16 @@ public class MainMenuTests : Play
     }
 
     [Fact]
+    public void SkillPointsStopAtLevelFifty()
+    {
+        Saved(("WORRIOR_LV", 49), ("WOR_SKILL_POINT", 0));
+        ToMain();
+        Do("click training", "click training_Hero", "click characterLvUp 0", "click characterLvUp 0");
+        Assert.Equal(51, ObscuredPrefs.GetInt("WORRIOR_LV"));
+        Assert.Equal(1, ObscuredPrefs.GetInt("WOR_SKILL_POINT"));
+    }
+
+    [Fact]
     public void SkillTrainingNeedsClassLevelPointsAndRoom()
     {
         Saved(("WORRIOR_LV", 10), ("WOR_SKILL_POINT", 1), ("WOR_SKILL_LV0", 20));

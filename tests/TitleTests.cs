@@ -125,4 +125,17 @@ public class TitleTests : Play
         Assert.Equal(1234, ObscuredPrefs.GetInt("GOLD"));
         Assert.StartsWith("Device data\n----------\n1234\n", Text("Status"));
     }
+
+    [Fact]
+    public void CloudLoadWithoutASaveChangesNothing()
+    {
+        Saved(("GOLD", 1234));
+        Start();
+        Do("click quitdownbt", "click Cloud 1", "click Cloud 1");
+        Assert.Equal("Would you like to Load the data?", Text("cloudText"));
+        Assert.Equal("No Data saved to the cloud.", Text("savedData"));
+        Do("click SaveFromCloud", "wait 0.1");
+        Assert.True(Shows("[SaveFromCloud]"));
+        Assert.Equal(1234, ObscuredPrefs.GetInt("GOLD"));
+    }
 }
