@@ -45,7 +45,8 @@ static partial class Scenes
     });
 
     /// <summary>A unit: the root collider carries its tag, the body collider is what attacks hit, and
-    /// a child named like the unit holds its Animator and sprite.</summary>
+    /// a child named like the unit holds its Animator and sprite. Attack ranges are flat boxes, so that
+    /// a unit strikes only a target level with it.</summary>
     static GameObject Unit(string name, string tag, string bodyTag)
     {
         var g = Obj(name, tag: tag);
@@ -191,7 +192,7 @@ static partial class Scenes
         (health.gold, health.spirit, health.deathsoundcode) = boss ? (200 * (tier + 1), 50 * (tier + 1), 1) : (10 + tier * 10, 5 + tier * 5, 0);
         (health.healthSlider, health.hitFX, health.deathFX) = (Ui<Slider>("health", enemy), List(3, i => Effect("hitFX", enemy, 0.2f)), death);
         Circle(Obj("Trace", enemy).AddComponent<EnemyTrace>(), 4);
-        Circle(Obj("Range", enemy).AddComponent<EnemyAttackRange>(), ranged ? 3 : 1);
+        Box(Obj("Range", enemy).AddComponent<EnemyAttackRange>(), ranged ? 6 : 2.4f, 0.8f);
         return enemy;
     }
 
@@ -235,7 +236,7 @@ static partial class Scenes
         (health.healthSlider, health.hitFX, health.deathFX, health.healFX) =
             (Ui<Slider>("health", ally), List(3, i => Effect("hitFX", ally, 0.2f)), death, Effect("healFX", ally, 0.5f));
         Circle(Obj("Trace", ally).AddComponent<AllianceTrace>(), 4);
-        Circle(Obj("Range", ally).AddComponent<AllianceAttackRange>(), range);
+        Box(Obj("Range", ally).AddComponent<AllianceAttackRange>(), range * 2, 0.8f);
         return ally;
     });
 

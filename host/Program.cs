@@ -49,6 +49,7 @@ public static class Host
                 Engine.Frame(button.onClick.Invoke);
                 return "";
             case "key":
+                if (arg != "escape") return "unknown key " + arg + "\n";
                 Engine.Frame(() => Input.Press(KeyCode.Escape));
                 return "";
             case "drag":

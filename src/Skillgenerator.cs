@@ -39,6 +39,10 @@ public class Skillgenerator : MonoBehaviour
     PlayerCtrl playerCtrl;
     int castingidx;
 
+    //스킬 코드별 데미지: 공격력의 기본 %와 스킬 레벨에 따른 추가 % (skillCACULATOR가 훈련소에 보여주는 표, 전사 0, 마법사 1)
+    static readonly float[,] standardDMG = { { 70, 150, 200, 80, 120 }, { 150, 120, 80, 300, 250 } };
+    static readonly float[,] addDMG = { { 50, 100, 100, 80, 100 }, { 150, 80, 70, 250, 250 } };
+
     float startATKcooldown;
     float startdashcooldown;
     List<float> startskillcooltime;
@@ -156,12 +160,21 @@ public class Skillgenerator : MonoBehaviour
                 if (castingTime >= skillcastingtime[castingidx])
                 {
                     isCasting = false;
-                    int skillLv;
-                    float atk = DataHub.charactorNum == 0 ? cACULATOR.worATK : cACULATOR.magATK;
-                    spawn(skillprefab(castingidx), skillCACULATOR.skilldamage(DataHub.charactorNum, dataHub.skillCode[castingidx], atk, 1, out skillLv));
+                    spawn(skillprefab(castingidx), skilldamage(dataHub.skillCode[castingidx]));
                 }
             }
         }
+    }
+
+    //훈련소와 같은 공식: 공격력 * 기본% + 공격력 * 추가% / 21 * (스킬 레벨 + 1)
+    float skilldamage(int code)
+    {
+        int c = DataHub.charactorNum;
+        int[] skillLv = c == 0
+            ? new[] { DataHub.worskill_Lv0, DataHub.worskill_Lv1, DataHub.worskill_Lv2, DataHub.worskill_Lv3, DataHub.worskill_Lv4 }
+            : new[] { DataHub.magskill_Lv0, DataHub.magskill_Lv1, DataHub.magskill_Lv2, DataHub.magskill_Lv3, DataHub.magskill_Lv4 };
+        float atk = c == 0 ? cACULATOR.worATK : cACULATOR.magATK;
+        return atk * (standardDMG[c, code] / 100) + atk * (addDMG[c, code] / 100) / 21 * (skillLv[code] + 1);
     }
 
     //적의 냉기 공격: 모든 쿨타임이 amount만큼 길어진다 (더 긴 쪽이 남는다)

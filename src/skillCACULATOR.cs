@@ -47,101 +47,88 @@ public class skillCACULATOR : MonoBehaviour
 
         int skillLv=0;
 
-        skillDMG = skilldamage(0, skillcount, cACULATOR.worATK, 1, out skillLv);
+        //각 스킬별로 주는 데미지
+        switch (skillcount)
+        {
+            case 0:
+                standardDMG = 70;
+                addDMG = 50;
+                skillLv = DataHub.worskill_Lv0;
+                break;
+            case 1:
+                standardDMG = 150;
+                addDMG = 100;
+                skillLv = DataHub.worskill_Lv1;
+                break;
+            case 2:
+                standardDMG = 200;
+                addDMG = 100;
+                skillLv = DataHub.worskill_Lv2;
+                break;
+            case 3:
+                standardDMG = 80;
+                addDMG = 80;
+                skillLv = DataHub.worskill_Lv3;
+                break;
+            case 4:
+                standardDMG = 120;
+                addDMG = 100;
+                skillLv = DataHub.worskill_Lv4;
+                break;
+
+        }
+
+        skillDMG = cACULATOR.worATK * (standardDMG / 100) + cACULATOR.worATK * (addDMG / 100) / 21 * (skillLv + 1);
         tr_wor_skill[skillcount].text = skillLv + ".Lv\n" + skillDMG.ToString("N1");
         st_wor_skill[skillcount].text = skillLv + ".Lv\n" + skillDMG.ToString("N1");
         //스킬의 강화상태가 최대레벨이 아니면 스킬의 다음레벨 값도 전부 표시한다
         if (skillLv < 20)
         {
-            skillDMG = skilldamage(0, skillcount, cACULATOR.worATK, 2, out skillLv);
+            skillDMG = cACULATOR.worATK * (standardDMG / 100) + cACULATOR.worATK * (addDMG / 100) / 21 * (skillLv + 2);
         }
         tr_wor_skill_up[skillcount].text = (skillLv + 1) + ".Lv\n" + skillDMG.ToString("N1");
         st_wor_skill_up[skillcount].text = (skillLv + 1) + ".Lv\n" + skillDMG.ToString("N1");
 
 
-        skillDMG = skilldamage(1, skillcount, cACULATOR.magATK, 1, out skillLv);
+        switch (skillcount)
+        {
+            case 0:
+                standardDMG = 150;
+                addDMG = 150;
+                skillLv = DataHub.magskill_Lv0;
+                break;
+            case 1:
+                standardDMG = 120;
+                addDMG = 80;
+                skillLv = DataHub.magskill_Lv1;
+                break;
+            case 2:
+                standardDMG = 80;
+                addDMG = 70;
+                skillLv = DataHub.magskill_Lv2;
+                break;
+            case 3:
+                standardDMG = 300;
+                addDMG = 250;
+                skillLv = DataHub.magskill_Lv3;
+                break;
+            case 4:
+                standardDMG = 250;
+                addDMG = 250;
+                skillLv = DataHub.magskill_Lv4;
+                break;
+
+        }
+
+        skillDMG = cACULATOR.magATK * (standardDMG / 100) + cACULATOR.magATK * (addDMG / 100) / 21 * (skillLv + 1);
         tr_mag_skill[skillcount].text = skillLv + ".Lv\n" + skillDMG.ToString("N1");
         st_mag_skill[skillcount].text = skillLv + ".Lv\n" + skillDMG.ToString("N1");
         //스킬의 강화상태가 최대레벨이 아니면 스킬의 다음레벨 값도 전부 표시한다
         if (skillLv < 20)
         {
-            skillDMG = skilldamage(1, skillcount, cACULATOR.magATK, 2, out skillLv);
+            skillDMG = cACULATOR.magATK * (standardDMG / 100) + cACULATOR.magATK * (addDMG / 100) / 21 * (skillLv + 2);
         }
         tr_mag_skill_up[skillcount].text = (skillLv + 1) + ".Lv\n" + skillDMG.ToString("N1");
         st_mag_skill_up[skillcount].text = (skillLv + 1) + ".Lv\n" + skillDMG.ToString("N1");
-    }
-
-    //각 스킬별로 주는 데미지: 전사(0) 또는 마법사(1)의 스킬 skillcount, 공격력 atk, 스킬 레벨 + plus 에서.
-    //Skillgenerator도 이 값으로 피해를 주므로 훈련소에 보이는 데미지가 실제 데미지가 된다.
-    public static float skilldamage(int charactor, int skillcount, float atk, int plus, out int skillLv)
-    {
-        float standardDMG = 0;
-        float addDMG = 0;
-        skillLv = 0;
-        if (charactor == 0)
-        {
-            switch (skillcount)
-            {
-                case 0:
-                    standardDMG = 70;
-                    addDMG = 50;
-                    skillLv = DataHub.worskill_Lv0;
-                    break;
-                case 1:
-                    standardDMG = 150;
-                    addDMG = 100;
-                    skillLv = DataHub.worskill_Lv1;
-                    break;
-                case 2:
-                    standardDMG = 200;
-                    addDMG = 100;
-                    skillLv = DataHub.worskill_Lv2;
-                    break;
-                case 3:
-                    standardDMG = 80;
-                    addDMG = 80;
-                    skillLv = DataHub.worskill_Lv3;
-                    break;
-                case 4:
-                    standardDMG = 120;
-                    addDMG = 100;
-                    skillLv = DataHub.worskill_Lv4;
-                    break;
-
-            }
-        }
-        else
-        {
-            switch (skillcount)
-            {
-                case 0:
-                    standardDMG = 150;
-                    addDMG = 150;
-                    skillLv = DataHub.magskill_Lv0;
-                    break;
-                case 1:
-                    standardDMG = 120;
-                    addDMG = 80;
-                    skillLv = DataHub.magskill_Lv1;
-                    break;
-                case 2:
-                    standardDMG = 80;
-                    addDMG = 70;
-                    skillLv = DataHub.magskill_Lv2;
-                    break;
-                case 3:
-                    standardDMG = 300;
-                    addDMG = 250;
-                    skillLv = DataHub.magskill_Lv3;
-                    break;
-                case 4:
-                    standardDMG = 250;
-                    addDMG = 250;
-                    skillLv = DataHub.magskill_Lv4;
-                    break;
-
-            }
-        }
-        return atk * (standardDMG / 100) + atk * (addDMG / 100) / 21 * (skillLv + plus);
     }
 }

@@ -79,13 +79,14 @@ public class BattleTests : Play
     public void SkillCastsItsBarThenStrikesWithTheTrainedDamage()
     {
         Saved(("WORRIOR_LV", 10), ("WOR_SKILL_LV1", 3));
-        ToBattle("click start_Skill", "click skillselect 1");
+        ToMain();
+        string trained = Text("tr_wor_skill[1]");
+        Do("click start", "click start_Skill", "click skillselect 1", "click SceneToInGame", "wait 3");
         Do("click Skill1_Button");
         Assert.NotNull(GameObject.Find("castingframe"));
         Assert.Null(GameObject.Find("stab"));
         Do("wait 0.2");
-        var stab = GameObject.Find("stab").GetComponent<skillcool_dam>();
-        Assert.Equal(65 * 1.5f + 65 * 1f / 21 * 4, stab.damage, 3);
+        Assert.Equal(trained, "3.Lv\n" + GameObject.Find("stab").GetComponent<skillcool_dam>().damage.ToString("N1"));
         Do("wait 0.1", "click Skill1_Button", "wait 0.3");
         Assert.Null(GameObject.Find("castingframe"));
         Assert.True(GameObject.Find("SkillCoolDownImg[0]").GetComponent<Image>().fillAmount > 0.7f);

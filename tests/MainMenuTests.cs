@@ -150,7 +150,7 @@ public class MainMenuTests : Play
     [Fact]
     public void PanelsFollowTheLevelsAndTheLanguage()
     {
-        Saved(("LANGUAGECODE", 0), ("WORRIOR_LV", 10), ("ALLI_1_LV", 25), ("TOWER_4_LV", 2), ("CHARACTERCODE", 1), ("STARTLEVEL", 11), ("BESTSTAGE_LV", 12));
+        Saved(("LANGUAGECODE", 0), ("WORRIOR_LV", 10), ("ALLI_1_LV", 25), ("ALLI_3_LV", 57), ("TOWER_4_LV", 2), ("CHARACTERCODE", 1), ("STARTLEVEL", 11), ("BESTSTAGE_LV", 12));
         ToMain();
         Assert.Equal("훈련소", Text("main_text[0]"));
         Assert.Equal("10.Lv\n\n65\n400", Text("worlv[0]"));
@@ -158,6 +158,7 @@ public class MainMenuTests : Play
         Assert.Equal("25.Lv\n\n105\n530", Text("alliance_1_status"));
         Assert.Equal("alli1_skin[2]", GameObject.Find("alliimg[1]").GetComponent<Image>().sprite.name);
         Assert.Equal("alli0_skin[0]", GameObject.Find("alliimg[0]").GetComponent<Image>().sprite.name);
+        Assert.Equal("alli3_skin[5]", GameObject.Find("alliimg[3]").GetComponent<Image>().sprite.name);
         Assert.Equal("동료의 생산가능 수가 늘어납니다.\n(현재 3)\n(다음 4)", Text("Tr_Tower_4Lvexplain"));
         Assert.Equal("영웅: 마법사", Text("ST_SelectedHero"));
         Assert.Equal("스테이지: 11", Text("ST_SelectedStage"));
