@@ -270,6 +270,8 @@ public class BattleTests : Play
         Assert.Equal(3, Hero.GetComponent<Rigidbody2D>().velocity.x, 3);
         Assert.True(Shows("[ATK_Button] locked"));
         Assert.Equal(1f, skills.normalATKcooldown);
+        Do("wait 0.02");
+        Assert.NotEqual(-10f, GameObject.Find("Main Camera").transform.position.z);
         Do("wait 1.1");
         Assert.True(Shows("[ATK_Button]"));
         var before = Sprites("Hero")[0];

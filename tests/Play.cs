@@ -16,7 +16,11 @@ public abstract class Play : IDisposable
 {
     readonly string folder = Path.Combine(Path.GetTempPath(), "game-tests", Guid.NewGuid().ToString("N"));
 
-    protected Play() => Environment.SetEnvironmentVariable(Application.DataFolderVariable, folder);
+    protected Play()
+    {
+        Environment.SetEnvironmentVariable(Application.DataFolderVariable, folder);
+        Engine.errors.Clear();
+    }
 
     public void Dispose()
     {

@@ -10,10 +10,11 @@ namespace UnityEngine
     public static class Engine
     {
         public const float step = 0.02f;
-        public static long frame;
-        public static double gameTime, realTime;
+        internal static long frame;
+        internal static double gameTime, realTime;
         /// <summary>While true, new GameObjects are prefabs: outside the scene, never updated or found.</summary>
         public static bool prefabMode;
+        /// <summary>What the scripts threw, as Unity's console would list it.</summary>
         public static readonly List<string> errors = new List<string>();
         internal static bool loading;
         internal static string scene, pendingScene;
@@ -49,7 +50,6 @@ namespace UnityEngine
             toStart.Clear();
             doomed.Clear();
             touching.Clear();
-            errors.Clear();
             frame = 0;
             gameTime = realTime = 0;
             Time.timeScale = 1f;
