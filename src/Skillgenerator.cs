@@ -86,11 +86,10 @@ public class Skillgenerator : MonoBehaviour
     }
 
     //플레이어가 보는 방향으로 생성
-    GameObject spawn(GameObject prefab, float damage)
+    void spawn(GameObject prefab, float damage)
     {
         GameObject fx = Instantiate(prefab, player.transform.position, player.transform.rotation);
         fx.GetComponent<skillcool_dam>().damage = damage;
-        return fx;
     }
 
     public void attack()
@@ -127,12 +126,12 @@ public class Skillgenerator : MonoBehaviour
         {
             isCasting = false;
             castingTime = 0;
-            PlayerCtrl ctrl = playerCtrl;
-            Vector2 way = ctrl.faceright ? Vector2.right : Vector2.left;
-            if (ctrl.dashup) way = Vector2.up;
-            else if (ctrl.dashright) way = Vector2.right;
-            else if (ctrl.dashleft) way = Vector2.left;
-            else if (ctrl.dashdown) way = Vector2.down;
+            //조이스틱이 가리키는 방향, 없으면 보는 방향
+            Vector2 way = playerCtrl.faceright ? Vector2.right : Vector2.left;
+            if (playerCtrl.dashup) way = Vector2.up;
+            else if (playerCtrl.dashright) way = Vector2.right;
+            else if (playerCtrl.dashleft) way = Vector2.left;
+            else if (playerCtrl.dashdown) way = Vector2.down;
             player.GetComponent<Rigidbody2D>().velocity = way * dashpower;
             dashtimer = 0;
         }
