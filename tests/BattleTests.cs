@@ -130,9 +130,17 @@ public class BattleTests : Play
         Assert.Empty(Sprites("Cleric"));
         Assert.True(Sprites("Spearman")[0].x > -5);
 
-        Do("wait 25");
-        Assert.NotEqual("0", Text("txtGold[0]"));
         var ally = GameObject.FindGameObjectWithTag("Alliance").GetComponent<AllianceHealth>();
+        var mana = ally.GetComponent<AllianceMovement>().manaslider;
+        bool full = false, skill = false;
+        for (int i = 0; i < 60 && !skill; i++)
+        {
+            Do("wait 0.5");
+            skill = full && mana.value == 0;
+            full |= mana.value == 100;
+        }
+        Assert.True(skill);
+        Assert.NotEqual("0", Text("txtGold[0]"));
         ally.TakeDamage(1000, 0, 0, ally.transform, 0, 0);
         Assert.Equal("0 / 1", Text("txtalliCount"));
     }
@@ -161,11 +169,14 @@ public class BattleTests : Play
         Do("drag 100 0", "wait 2.5", "release");
         var hero = GameObject.FindGameObjectWithTag("Player");
         bool traced = false, skill = false;
+        var full = new System.Collections.Generic.List<EnemyMovement>();
         for (int i = 0; i < 60 && !(traced && skill); i++)
         {
             Do("wait 0.5");
-            traced |= System.Array.Exists(GameObject.FindGameObjectsWithTag("Enemy"), e => e.GetComponent<EnemyMovement>().traceTarget == hero);
-            skill |= GameObject.Find("enemy_explosion") != null;
+            var enemies = System.Array.ConvertAll(GameObject.FindGameObjectsWithTag("Enemy"), e => e.GetComponent<EnemyMovement>());
+            traced |= System.Array.Exists(enemies, e => e.traceTarget == hero);
+            skill |= full.Exists(e => e.manaslider.value == 0);
+            full.AddRange(System.Array.FindAll(enemies, e => e.manaslider.value == 100));
         }
         Assert.True(traced);
         Assert.True(skill);
