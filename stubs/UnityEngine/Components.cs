@@ -22,7 +22,6 @@ namespace UnityEngine
             bools.Remove(name);
             if (value) bools.Add(name);
         }
-        public bool GetBool(string name) => bools.Contains(name);
         public void SetTrigger(string name) => triggers.Add(name);
     }
 
@@ -88,7 +87,6 @@ namespace UnityEngine
     {
         public static float deltaTime { get; internal set; }
         public static float timeScale = 1f;
-        public static float time => (float)Engine.gameTime;
     }
 
     public enum KeyCode { Escape }
@@ -104,9 +102,8 @@ namespace UnityEngine
 
     public static class Screen
     {
-        public static int width = 1920, height = 1080;
         public static float dpi = 320;
-        public static void SetResolution(int width, int height, bool fullscreen) { Screen.width = width; Screen.height = height; }
+        public static void SetResolution(int width, int height, bool fullscreen) { }
     }
 
     public static class Debug
