@@ -41,6 +41,11 @@ public class AllianceHealth : MonoBehaviour
         EventCtrl.StartListeningAlli3SkillEvent("Alli3Skill", Alli3Skill);
     }
 
+    private void OnDestroy()
+    {
+        EventCtrl.StopListeningAlli3SkillEvent("Alli3Skill", Alli3Skill);
+    }
+
     public void Heal(float healamount)
     {
         if (!isDead)

@@ -89,9 +89,7 @@ public class AllianceMovement : MonoBehaviour
     }
     void OnDisable()
     {
-        StopCoroutine(CheckAllianceState());
-        StopCoroutine(AllianceAction());
-        StopCoroutine(ChangeMovement());
+        StopAllCoroutines();
         EventCtrl.StopListeningGameObjectEvent("TargetDie", TargetDie);
     }
     /// <summary>
@@ -351,8 +349,8 @@ public class AllianceMovement : MonoBehaviour
 
     /// <summary>
     /// Keeps the longer freeze time but only applies a stronger slow: with startspeed 1, amount 0.3
-    /// sets speed to 0.7, and a later amount of 0.2 leaves it at 0.7. atkdelay takes the same
-    /// amount off its start value, and a negative speed is raised to 0.1.
+    /// sets speed to 0.7, and a later amount of 0.2 leaves it at 0.7. atkdelay adds the same
+    /// amount to its start value, and a negative speed is raised to 0.1.
     /// </summary>
     public void Freeze(float time, float amount)
     {
@@ -364,7 +362,7 @@ public class AllianceMovement : MonoBehaviour
         if(startspeed - amount < speed)
         {
             speed = startspeed - amount;
-            atkdelay = startatkdelay - amount;
+            atkdelay = startatkdelay + amount;
         }
         if (speed < 0)
         {

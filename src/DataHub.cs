@@ -96,8 +96,11 @@ public class DataHub : MonoBehaviour
                 weaponCode.Sort();
             }
         }
-        weaponCode.Clear();
-        weaponCode.Add(0);
+        else
+        {
+            weaponCode.Clear();
+            weaponCode.Add(0);
+        }
 
         //스킬로드
         for (int i = 0; i < 3; i++)

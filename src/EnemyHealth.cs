@@ -37,6 +37,12 @@ public class EnemyHealth : MonoBehaviour
         EventCtrl.StartListeningAlli2SkillEvent("Alli2Skill", Alli2Skill);
     }
 
+    void OnDestroy()
+    {
+        EventCtrl.StopListeningAlli1SkillEvent("Alli1Skill", Alli1Skill);
+        EventCtrl.StopListeningAlli2SkillEvent("Alli2Skill", Alli2Skill);
+    }
+
     public void TakeDamage(float Damage, float knockbackamount, float stuntime, Transform atkpos, float freezetime, float freezeamount)
     {
         if (isDead)

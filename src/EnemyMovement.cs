@@ -81,8 +81,8 @@ public class EnemyMovement : MonoBehaviour {
     private bool isfreeze = false;
 
     /// <summary>
-    /// These base values are captured in Start. Freeze subtracts from them and Update restores
-    /// them.
+    /// These base values are captured in Start. Freeze lowers speed and raises atkdelay from them,
+    /// and Update restores them.
     /// </summary>
     private float startspeed;
     private float startatkdelay;
@@ -126,9 +126,7 @@ public class EnemyMovement : MonoBehaviour {
     }
 
     void OnDisable() {
-        StopCoroutine(CheckEnemyState());
-        StopCoroutine(EnemyAction());
-        StopCoroutine(ChangeMovement());
+        StopAllCoroutines();
         // 타겟 사망 리스너 리셋
         EventCtrl.StopListeningGameObjectEvent("TargetDie", TargetDie);
     }
@@ -293,7 +291,7 @@ public class EnemyMovement : MonoBehaviour {
                         playerInRange = false;
                     }
 
-                    // Freeze shortens atkdelay for its duration.
+                    // Freeze lengthens atkdelay for its duration.
                     yield return new WaitForSecondsRealtime(atkdelay);
 
                     break;
@@ -382,7 +380,7 @@ public class EnemyMovement : MonoBehaviour {
     }
 
     /// <summary>
-    /// Example: with startspeed 1, amount 0.3 gives speed 0.7 and atkdelay startatkdelay - 0.3. A
+    /// Example: with startspeed 1, amount 0.3 gives speed 0.7 and atkdelay startatkdelay + 0.3. A
     /// later amount of 0.2 would give 0.8, which is not below 0.7, so it is ignored.
     /// </summary>
     public void Freeze(float time, float amount) {
@@ -392,7 +390,7 @@ public class EnemyMovement : MonoBehaviour {
         }
         if (startspeed - amount < speed) {
             speed = startspeed - amount;
-            atkdelay = startatkdelay - amount;
+            atkdelay = startatkdelay + amount;
         }
         if(speed < 0f) {
             // If amount exceeds startspeed, speed becomes 0.1 instead of staying negative.

@@ -111,6 +111,10 @@ public class GameMgr : MonoBehaviour
             if (w == levelData.waveCount-1)
             {
                 waveDone = true;
+                if (enemyDieCount == enemyCount)
+                {
+                    GameClear();
+                }
             }
             
             yield return new WaitForSeconds(levelData.waveWaiting);

@@ -48,6 +48,10 @@ public class IG_CAM : MonoBehaviour {
         {
             camTransform.localPosition = originalPos + Random.insideUnitSphere * shakeAmount;
             shakeTime -= Time.deltaTime * decreaseFactor;
+            if (shakeTime <= 0)
+            {
+                camTransform.localPosition = originalPos;
+            }
         }
         else
         {

@@ -284,7 +284,7 @@ public class IG_UIMgr : MonoBehaviour
         {
             allibuttons[a].interactable = false;
         }
-        endStage.text = DataHub.stageLevel + "Stage Defeat!";
+        endStage.text = DataHub.stageLevel + " Stage Defeat!";
         bt_Defeat.SetActive(true);
         bt_Clear.SetActive(false);
 

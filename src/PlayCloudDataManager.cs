@@ -136,7 +136,7 @@ public class PlayCloudDataManager : MonoBehaviour
     private const string m_saveFileName = "game_save_data";
 
     /// <summary>
-    /// Set when a load or save request starts and cleared by OnGameLoad or OnGameSave;
+    /// Set when a load or save request starts and cleared by OnGameLoad, OnGameSave or a failed open;
     /// LoadFromCloud will not start another load while it is true.
     /// </summary>
     public bool isProcessing { get; private set; }
@@ -241,8 +241,8 @@ public class PlayCloudDataManager : MonoBehaviour
 
     /// <summary>
     /// Opens the slot, reading from cache or network and settling conflicts by the longest
-    /// playtime. It then polls once per frame until OnGameLoad clears isProcessing, and hands
-    /// loadedData to the action, including after a failed read.
+    /// playtime. It then polls once per frame until OnGameLoad or a failed open clears isProcessing,
+    /// and hands loadedData to the action, including after a failed open or read.
     /// </summary>
     IEnumerator LoadFromCloudRoutin(Action<string> loadAction)
     {
@@ -289,7 +289,7 @@ public class PlayCloudDataManager : MonoBehaviour
     void OnFileOpenToSave(SavedGameRequestStatus status, ISavedGameMetadata metaData)
     {
         // On success, it commits the UTF-8 bytes of loadedData with an empty metadata update;
-        // OnGameSave receives the result.
+        // OnGameSave receives the result. A failed open ends the request.
         if (status == SavedGameRequestStatus.Success)
         {
             byte[] dataToSave = StringToBytes(loadedData);
@@ -301,6 +301,7 @@ public class PlayCloudDataManager : MonoBehaviour
         else
         {
             Debug.LogWarning("Error opening Saved Game" + status);
+            isProcessing = false;
             if (mainUIMgr)
             {
                 mainUIMgr.Log("Error opening Saved Game");
@@ -322,6 +323,7 @@ public class PlayCloudDataManager : MonoBehaviour
         else
         {
             Debug.LogWarning("Error opening Saved Game" + status);
+            isProcessing = false;
             if (mainUIMgr)
             {
                 mainUIMgr.Log("Error opening Saved Game");

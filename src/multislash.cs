@@ -66,6 +66,7 @@ public class multislash : MonoBehaviour
         else if (timer2 >= 0.1f && coll.enabled)
         {
             coll.enabled = false;
+            timer2 = 0;
         }
         
     }

@@ -54,7 +54,8 @@ public class shootskill : MonoBehaviour
                 }
 
                 i++;
-                Instantiate(explosion, gameObject.transform.position, Quaternion.identity);
+                if (explosion)
+                    Instantiate(explosion, gameObject.transform.position, Quaternion.identity);
                 Destroy(gameObject);
             }
 
@@ -63,7 +64,8 @@ public class shootskill : MonoBehaviour
         {
             if (i < skillcool_Dam.hitcount)
             {
-                Instantiate(explosion, gameObject.transform.position, Quaternion.identity);
+                if (explosion)
+                    Instantiate(explosion, gameObject.transform.position, Quaternion.identity);
                 Destroy(gameObject);
             }
         }

@@ -1,3 +1,4 @@
+using System.Reflection;
 using CodeStage.AntiCheat.ObscuredTypes;
 using UnityEngine;
 using UnityEngine.UI;
@@ -25,6 +26,13 @@ public class BattleTests : Play
         Assert.Equal(3, Sprites("Enemy0").Count);
         Assert.Equal(2, Sprites("Enemy2").Count);
         Assert.All(Sprites("Enemy"), e => Assert.InRange(e.x, 6, 10.5f));
+
+        var enemy = GameObject.FindGameObjectWithTag("Enemy").GetComponent<EnemyMovement>();
+        enemy.transform.position = new Vector3(30, 0, 0);
+        enemy.enabled = false;
+        enemy.enabled = true;
+        Do("wait 0.5");
+        Assert.InRange(30 - enemy.transform.position.x, 0.45f * enemy.speed, 0.6f * enemy.speed);
     }
 
     [Fact]
@@ -101,6 +109,18 @@ public class BattleTests : Play
     }
 
     [Fact]
+    public void TripleSlashesStrikeAgainAfterEachDelay()
+    {
+        ToBattle("click start_Skill", "click skillselect 0");
+        Do("wait 2");
+        var enemy = GameObject.FindGameObjectWithTag("Enemy").GetComponent<EnemyHealth>();
+        enemy.currentHealth = 10000;
+        enemy.transform.position = Hero.transform.position + new Vector3(1.2f, 0, 0);
+        Do("click Skill1_Button", "wait 1.2");
+        Assert.Equal(7, enemy.GetComponentInChildren<Animator>().triggers.FindAll(t => t == "hit").Count);
+    }
+
+    [Fact]
     public void DashPushesTheWayTheStickPointsThenCoolsDown()
     {
         ToBattle();
@@ -159,6 +179,13 @@ public class BattleTests : Play
         Do("click Alli1Skill");
         Assert.Empty(GameObject.FindGameObjectsWithTag("Enemy"));
         Assert.Equal("50", Text("txtGold[0]"));
+        Do("wait 0.6");
+        foreach (var (dictionary, name) in new[] { ("Event_dictionary_Alli1_Skill", "Alli1Skill"), ("Event_dictionary_Alli2_Skill", "Alli2Skill") })
+        {
+            var e = ((System.Collections.IDictionary)typeof(EventCtrl).GetField(dictionary, BindingFlags.NonPublic | BindingFlags.Static).GetValue(null))[name];
+            var listeners = (System.Collections.IList)e.GetType().BaseType.BaseType.GetField("listeners", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(e);
+            foreach (System.Delegate l in listeners) Assert.True((Object)l.Target);
+        }
     }
 
     [Fact]
@@ -216,6 +243,15 @@ public class BattleTests : Play
         Assert.Equal(94, ObscuredPrefs.GetFloat("NEXUSHEALTH"));
         Do("click GetGameClear", "wait 3");
         Assert.Equal("2 Stage", Text("txtstage"));
+
+        ToBattle();
+        for (int i = 0; i < 100 && Text("endStage") == null; i++)
+        {
+            foreach (var e in GameObject.FindGameObjectsWithTag("Enemy"))
+                if (e.GetComponent<EnemyHealth>().currentHealth > 0) e.GetComponent<EnemyHealth>().TakeDamage(1000, 0, 0, null, 0, 0);
+            Do("wait 0.1");
+        }
+        Assert.Equal("1 Stage Clear!", Text("endStage"));
     }
 
     [Fact]
@@ -226,7 +262,7 @@ public class BattleTests : Play
         ToBattle();
         Do("drag 0 100", "wait 3", "release");
         for (int i = 0; i < 60 && Text("endStage") == null; i++) Do("wait 1");
-        Assert.Equal("3Stage Defeat!", Text("endStage"));
+        Assert.Equal("3 Stage Defeat!", Text("endStage"));
         Assert.Equal(2, ObscuredPrefs.GetInt("BESTSTAGE_LV"));
         Assert.Equal("Return to the main screen.", Text("EDW"));
         Assert.Equal(4, ObscuredPrefs.GetFloat("NEXUSHEALTH"));
@@ -267,7 +303,7 @@ public class BattleTests : Play
         Do("key escape");
         Assert.Equal(0, Time.timeScale);
         Do("click quitYES", "wait 1");
-        Assert.Equal("1Stage Defeat!", Text("endStage"));
+        Assert.Equal("1 Stage Defeat!", Text("endStage"));
         Do("click GetGameDefeat", "wait 1.5");
         Assert.Equal("Main", Scene);
     }
@@ -283,6 +319,12 @@ public class BattleTests : Play
         Assert.Equal(1f, skills.normalATKcooldown);
         Do("wait 0.02");
         Assert.NotEqual(-10f, GameObject.Find("Main Camera").transform.position.z);
+        var cam = GameObject.Find("Main Camera").GetComponent<IG_CAM>();
+        cam.camTransform = new GameObject("lens").transform;
+        cam.camTransform.parent = cam.transform;
+        cam.shaker(0.1f, 0.1f);
+        Do("wait 0.2");
+        Assert.Equal(0f, cam.camTransform.localPosition.magnitude);
         Do("wait 1.1");
         Assert.True(Shows("[ATK_Button]"));
         var before = Sprites("Hero")[0];
@@ -329,7 +371,9 @@ public class BattleTests : Play
         var slowed = System.Array.FindAll(GameObject.FindGameObjectsWithTag("Enemy"), e => e.GetComponent<EnemyMovement>().speed < 1);
         Assert.NotEmpty(slowed);
         Assert.All(slowed, e => Assert.Equal(0.5f, e.GetComponent<EnemyMovement>().speed, 3));
+        Assert.All(slowed, e => Assert.Equal(1.7f, e.GetComponent<EnemyMovement>().atkdelay, 3));
         Do("wait 3.5");
         Assert.All(slowed, e => Assert.Equal(1f, e.GetComponent<EnemyMovement>().speed));
+        Assert.All(slowed, e => Assert.Equal(1.2f, e.GetComponent<EnemyMovement>().atkdelay));
     }
 }

@@ -123,6 +123,14 @@ public class MainMenuTests : Play
     }
 
     [Fact]
+    public void SavedWeaponIsKept()
+    {
+        Saved(("WEAPONCODE0", 1));
+        ToMain();
+        Assert.Equal(new[] { 1 }, GameObject.Find("DataHub").GetComponent<DataHub>().weaponCode);
+    }
+
+    [Fact]
     public void BattleStoresTheChoiceOrAsksForAStage()
     {
         Saved(("BESTSTAGE_LV", 5));

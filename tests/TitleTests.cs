@@ -1,3 +1,4 @@
+using System.IO;
 using CodeStage.AntiCheat.ObscuredTypes;
 using UnityEngine;
 using Xunit;
@@ -116,6 +117,14 @@ public class TitleTests : Play
         Assert.Equal("No Data saved to the cloud.", Text("savedData"));
         Assert.Equal("Would you like to Save the data?", Text("cloudText"));
         Do("click SaveData");
+        Assert.StartsWith("Cloud Data\n----------\n1234\n", Text("savedData"));
+        using (File.Open(Path.Combine(Application.persistentDataPath, "cloud-game_save_data"), FileMode.Open, FileAccess.ReadWrite, FileShare.None))
+        {
+            Do("click SaveData");
+            Assert.Equal("Error opening Saved Game", Text("logtxt"));
+            Do("click CloudQuit", "click quitdownbt", "click Cloud 1");
+        }
+        Do("click CloudQuit", "click quitdownbt", "click Cloud 1");
         Assert.StartsWith("Cloud Data\n----------\n1234\n", Text("savedData"));
 
         Do("click CloudQuit", "click Newgame", "wait 1.8", "click cheat");

@@ -1,5 +1,6 @@
 // Stand-in for Google Play Games (not its code): sign-in always succeeds, and each named saved game
-// is a file under Application.persistentDataPath. A save never written reads as null bytes.
+// is a file under Application.persistentDataPath. A save never written reads as null bytes; one that
+// another program holds open fails to open.
 using System;
 using System.IO;
 using GooglePlayGames.BasicApi;
@@ -53,7 +54,7 @@ namespace GooglePlayGames.BasicApi
 namespace GooglePlayGames.BasicApi.SavedGame
 {
     public enum ConflictResolutionStrategy { UseLongestPlaytime }
-    public enum SavedGameRequestStatus { Success, AuthenticationError }
+    public enum SavedGameRequestStatus { Success, AuthenticationError, InternalError }
 
     public interface ISavedGameMetadata
     {
@@ -82,8 +83,17 @@ namespace GooglePlayGames.BasicApi.SavedGame
             Action<SavedGameRequestStatus, ISavedGameMetadata> completedCallback)
         {
             bool signedIn = Social.Active != null && Social.localUser.authenticated;
-            completedCallback(signedIn ? SavedGameRequestStatus.Success : SavedGameRequestStatus.AuthenticationError,
-                new Metadata { Filename = filename });
+            var metadata = new Metadata { Filename = filename };
+            var status = signedIn ? SavedGameRequestStatus.Success : SavedGameRequestStatus.AuthenticationError;
+            try
+            {
+                if (File.Exists(PathOf(metadata))) File.Open(PathOf(metadata), FileMode.Open, FileAccess.Read, FileShare.Read).Dispose();
+            }
+            catch (IOException)
+            {
+                status = SavedGameRequestStatus.InternalError;
+            }
+            completedCallback(status, metadata);
         }
 
         public void ReadBinaryData(ISavedGameMetadata metadata, Action<SavedGameRequestStatus, byte[]> completedCallback) =>

@@ -1,5 +1,5 @@
 // Stand-in for the Unity engine (not Unity's code): the frame loop that the start (host/) drives.
-// It sends the scripts their messages, runs coroutines, 2D triggers, delayed destroys and scene loads.
+// It sends the scripts their messages (OnDestroy too), runs coroutines, 2D triggers, delayed destroys and scene loads.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -263,6 +263,7 @@ namespace UnityEngine
             if (obj is Component c)
             {
                 if (c is Behaviour b && b.awoken && b.enabled && c.gameObject.activeInHierarchy) Send(b, "OnDisable");
+                if (c is Behaviour d && d.awoken) Send(d, "OnDestroy");
                 c.destroyed = true;
                 c.gameObject.components.Remove(c);
                 return;
@@ -277,6 +278,8 @@ namespace UnityEngine
         {
             foreach (var t in Subtree(g.transform))
             {
+                foreach (var c in t.gameObject.components.ToArray())
+                    if (c is Behaviour b && b.awoken && !b.destroyed) Send(b, "OnDestroy");
                 t.gameObject.destroyed = true;
                 foreach (var c in t.gameObject.components) c.destroyed = true;
                 objects.Remove(t.gameObject);
