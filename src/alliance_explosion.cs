@@ -9,11 +9,11 @@ public class alliance_explosion : MonoBehaviour
     alliance_attack_data alliance_Attack_Data;
     private float timer;
     private float _stuntime;
-    private int i;
+    private int hits;
     void Start()
     {
         alliance_Attack_Data = gameObject.GetComponent<alliance_attack_data>();
-        i = 0;
+        hits = 0;
         // Random.Range with ints excludes the upper bound, so the roll runs from 0 to 99 and a
         // stunrate of 30 stuns on 30 of 100 rolls; every enemy this instance hits shares that one
         // outcome.
@@ -45,14 +45,14 @@ public class alliance_explosion : MonoBehaviour
     void OnTriggerEnter2D(Collider2D other)
     {
 
-        if (other.tag == "EnemyBody" && i < alliance_Attack_Data.hitcount)
+        if (other.tag == "EnemyBody" && hits < alliance_Attack_Data.hitcount)
         {
             if (other)
             {
                 other.GetComponentInParent<EnemyHealth>().TakeDamage(alliance_Attack_Data.damage, alliance_Attack_Data.knockbackamount, _stuntime, gameObject.transform, alliance_Attack_Data.freezetime, alliance_Attack_Data.freezeamount);
             }
             SoundMgr.Instance.playsound(4, alliance_Attack_Data.soundcode1, alliance_Attack_Data.volum1);
-            i++;
+            hits++;
         }
     }
 }

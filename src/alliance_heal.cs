@@ -9,11 +9,11 @@ public class alliance_heal : MonoBehaviour
     alliance_attack_data alliance_Attack_Data;
     private float timer;
     private float _stuntime;
-    int i;
+    int hits;
     void Start()
     {
         alliance_Attack_Data = gameObject.GetComponent<alliance_attack_data>();
-        i = 0;
+        hits = 0;
         int stunValue = Random.Range(0, 100);
         if (stunValue < alliance_Attack_Data.stunrate)
         {
@@ -41,24 +41,24 @@ public class alliance_heal : MonoBehaviour
 
     void OnTriggerEnter2D(Collider2D other)
     {
-        // Player and ally hits share the counter i, so hitcount caps the total number of bodies
+        // Player and ally hits share one counter, so hitcount caps the total number of bodies
         // healed; with hitcount 2, a player and one ally are healed and a second ally is skipped.
-        if (other.tag == "PlayerBody" && i < alliance_Attack_Data.hitcount )
+        if (other.tag == "PlayerBody" && hits < alliance_Attack_Data.hitcount )
         {
             if (other)
             {
                 other.GetComponentInParent<PlayerHealth>().Heal(alliance_Attack_Data.damage);
             }
-            i++;
+            hits++;
         }
 
-        if (other.tag == "AlliBody" && i < alliance_Attack_Data.hitcount)
+        if (other.tag == "AlliBody" && hits < alliance_Attack_Data.hitcount)
         {
             if (other)
             {
                 other.GetComponentInParent<AllianceHealth>().Heal(alliance_Attack_Data.damage);
             }
-            i++;
+            hits++;
         }
     }
 }

@@ -9,12 +9,12 @@ public class alliance_normal_attack : MonoBehaviour
     alliance_attack_data alliance_Attack_Data;
     private float timer;
     private float _stuntime;
-    int i;
+    int hits;
     void Start()
     {
 
         alliance_Attack_Data = gameObject.GetComponent<alliance_attack_data>();
-        i = 0;
+        hits = 0;
         int stunValue = Random.Range(0, 100);
         if (stunValue < alliance_Attack_Data.stunrate)
         {
@@ -51,14 +51,14 @@ public class alliance_normal_attack : MonoBehaviour
 
     void OnTriggerEnter2D(Collider2D other)
     {
-        if (other.tag == "EnemyBody" && i < alliance_Attack_Data.hitcount)
+        if (other.tag == "EnemyBody" && hits < alliance_Attack_Data.hitcount)
         {
             if (other)
             {
                 other.GetComponentInParent<EnemyHealth>().TakeDamage(alliance_Attack_Data.damage, alliance_Attack_Data.knockbackamount, _stuntime, gameObject.transform, alliance_Attack_Data.freezetime, alliance_Attack_Data.freezeamount);
             }
             SoundMgr.Instance.playsound(4, alliance_Attack_Data.soundcode1, alliance_Attack_Data.volum1);
-            i++;
+            hits++;
         }
     }
 }

@@ -11,13 +11,13 @@ public class alliance_shoot_attack : MonoBehaviour
     alliance_attack_data alliance_Attack_Data;
     private float timer;
     private float _stuntime;
-    int i;
+    int hits;
     void Start()
     {
         // GetComponentInParent also checks this object first, so the data may sit on the
         // projectile itself or on a parent.
         alliance_Attack_Data = gameObject.GetComponentInParent<alliance_attack_data>();
-        i = 0;
+        hits = 0;
         int stunValue = Random.Range(0, 100);
         if (stunValue < alliance_Attack_Data.stunrate)
         {
@@ -39,7 +39,7 @@ public class alliance_shoot_attack : MonoBehaviour
     {
         
         if(other.tag == "EnemyBody") {
-            if (i < alliance_Attack_Data.hitcount)
+            if (hits < alliance_Attack_Data.hitcount)
             {
                 if (other)
                 {
@@ -55,11 +55,11 @@ public class alliance_shoot_attack : MonoBehaviour
                     {
                         SoundMgr.Instance.playsound(6, alliance_Attack_Data.soundcode1, alliance_Attack_Data.volum1);
                     }
-                    // Destroy takes effect at the end of the frame, so i is still incremented
+                    // Destroy takes effect at the end of the frame, so hits is still incremented
                     // below.
                     Destroy(gameObject);
                 }
-                i++;
+                hits++;
             }
         }
         else if(other.tag == "Nexus" || other.tag == "PlayerBD")

@@ -9,7 +9,7 @@ public class enemy_explosion : MonoBehaviour
     {
         enemy_Attack_Data = gameObject.GetComponentInParent<enemy_attack_data>();
 
-        i = 0;
+        hits = 0;
 
         int rand = Random.Range(0, 100);
         if(rand < enemy_Attack_Data.stunrate)
@@ -27,7 +27,7 @@ public class enemy_explosion : MonoBehaviour
     }
 
     private float timer;
-    private int i;
+    private int hits;
     // Update is called once per frame
     void Update()
     {
@@ -44,34 +44,34 @@ public class enemy_explosion : MonoBehaviour
     {
         if (other.tag == "PlayerBody")
         {
-            if(i < enemy_Attack_Data.hitcount)
+            if(hits < enemy_Attack_Data.hitcount)
             {
                 if (other != null)
                     other.GetComponentInParent<PlayerHealth>().TakeDamage(enemy_Attack_Data.damage, enemy_Attack_Data.knockbackamount, _stuntime, gameObject.transform, enemy_Attack_Data.freezetime, enemy_Attack_Data.freezeamount, enemy_Attack_Data.freezecooldown);
                 SoundMgr.Instance.playsound(3, enemy_Attack_Data.soundcode1, enemy_Attack_Data.volum1);
-                i++;
+                hits++;
             }
         }
         else if (other.tag == "Nexus")
         {
 
-            if (i < enemy_Attack_Data.hitcount)
+            if (hits < enemy_Attack_Data.hitcount)
             {
                 if (other != null)
                     other.GetComponent<NexusCtrl>().TakeDamage(enemy_Attack_Data.damage);
                 SoundMgr.Instance.playsound(3, enemy_Attack_Data.soundcode1, enemy_Attack_Data.volum1);
-                i++;
+                hits++;
             }
         }
 
         if (other.tag == "AlliBody")
         {
-            if (i < enemy_Attack_Data.hitcount)
+            if (hits < enemy_Attack_Data.hitcount)
             {
                 if (other != null)
                     other.GetComponentInParent<AllianceHealth>().TakeDamage(enemy_Attack_Data.damage, enemy_Attack_Data.knockbackamount, _stuntime, gameObject.transform, enemy_Attack_Data.freezetime, enemy_Attack_Data.freezeamount);
                 SoundMgr.Instance.playsound(3, enemy_Attack_Data.soundcode1, enemy_Attack_Data.volum1);
-                i++;
+                hits++;
             }
         }
     }

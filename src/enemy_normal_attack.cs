@@ -5,7 +5,7 @@ public class enemy_normal_attack : MonoBehaviour
     private enemy_attack_data enemy_Attack_Data;
     private float timer;
     private float _stuntime;
-    private int i;
+    private int hits;
 
     // Use this for initialization
     void Start()
@@ -47,33 +47,33 @@ public class enemy_normal_attack : MonoBehaviour
     {
         if (other.tag == "PlayerBody")
         {
-            if (i < enemy_Attack_Data.hitcount)
+            if (hits < enemy_Attack_Data.hitcount)
             {
                 if (other != null)
                     other.GetComponentInParent<PlayerHealth>().TakeDamage(enemy_Attack_Data.damage, enemy_Attack_Data.knockbackamount, _stuntime, gameObject.transform, enemy_Attack_Data.freezetime, enemy_Attack_Data.freezeamount, enemy_Attack_Data.freezecooldown);
                 SoundMgr.Instance.playsound(6, enemy_Attack_Data.soundcode1, enemy_Attack_Data.volum1);
-                i++;
+                hits++;
             }
         }
         else if (other.tag == "Nexus")
         {
-            if (i < enemy_Attack_Data.hitcount)
+            if (hits < enemy_Attack_Data.hitcount)
             {
                 if (other != null)
                     other.GetComponent<NexusCtrl>().TakeDamage(enemy_Attack_Data.damage);
                 SoundMgr.Instance.playsound(6, enemy_Attack_Data.soundcode1, enemy_Attack_Data.volum1);
-                i++;
+                hits++;
             }
         }
 
         if (other.tag == "AlliBody")
         {
-            if (i < enemy_Attack_Data.hitcount)
+            if (hits < enemy_Attack_Data.hitcount)
             {
                 if (other != null)
                     other.GetComponentInParent<AllianceHealth>().TakeDamage(enemy_Attack_Data.damage, enemy_Attack_Data.knockbackamount, _stuntime, gameObject.transform, enemy_Attack_Data.freezetime, enemy_Attack_Data.freezeamount);
                 SoundMgr.Instance.playsound(6, enemy_Attack_Data.soundcode1, enemy_Attack_Data.volum1);
-                i++;
+                hits++;
             }
         }
     }

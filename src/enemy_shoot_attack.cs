@@ -6,7 +6,7 @@ public class enemy_shoot_attack : MonoBehaviour
 
     private float timer;
     private float _stuntime;
-    private int i;
+    private int hits;
     public GameObject explosion;
 
     // Use this for initialization
@@ -38,9 +38,9 @@ public class enemy_shoot_attack : MonoBehaviour
     {
         if (other.tag == "PlayerBody")
         {
-            if(i < enemy_Attack_Data.hitcount)
+            if(hits < enemy_Attack_Data.hitcount)
             {
-                i++;
+                hits++;
                 other.GetComponentInParent<PlayerHealth>().TakeDamage(enemy_Attack_Data.damage, enemy_Attack_Data.knockbackamount, _stuntime, gameObject.transform, enemy_Attack_Data.freezetime, enemy_Attack_Data.freezeamount, enemy_Attack_Data.freezecooldown);             
 
                 if (explosion)//spawn explosion
@@ -56,9 +56,9 @@ public class enemy_shoot_attack : MonoBehaviour
         }
         else if (other.tag == "Nexus")
         {
-            if (i < enemy_Attack_Data.hitcount)
+            if (hits < enemy_Attack_Data.hitcount)
             {
-                i++;
+                hits++;
                 other.GetComponent<NexusCtrl>().TakeDamage(enemy_Attack_Data.damage);
 
                 if (explosion)//spawn explosion
@@ -75,9 +75,9 @@ public class enemy_shoot_attack : MonoBehaviour
 
         if (other.tag == "AlliBody")
         {
-            if (i < enemy_Attack_Data.hitcount)
+            if (hits < enemy_Attack_Data.hitcount)
             {
-                i++;
+                hits++;
                 if (other != null)
                     other.GetComponentInParent<AllianceHealth>().TakeDamage(enemy_Attack_Data.damage, enemy_Attack_Data.knockbackamount, _stuntime, gameObject.transform, enemy_Attack_Data.freezetime, enemy_Attack_Data.freezeamount);
 

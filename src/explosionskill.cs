@@ -3,7 +3,7 @@ using UnityEngine;
 public class explosionskill : MonoBehaviour
 {
     skillcool_dam skillcool_Dam;
-    int i;
+    int hits;
     private float _stuntime;
     private float timer;
     private float amount;
@@ -12,7 +12,7 @@ public class explosionskill : MonoBehaviour
     {
 
         skillcool_Dam = gameObject.GetComponent<skillcool_dam>();
-        i = 0;
+        hits = 0;
         int rate = Random.Range(0, 100);
         if (rate < skillcool_Dam.stunrate)
         {
@@ -45,7 +45,7 @@ public class explosionskill : MonoBehaviour
     {
         if (other.tag == "EnemyBody")
         {
-            if (i < skillcool_Dam.hitcount)
+            if (hits < skillcool_Dam.hitcount)
             {
                 amount = Random.Range((int)skillcool_Dam.damage - (int)skillcool_Dam.damagegap, (int)skillcool_Dam.damage + (int)skillcool_Dam.damagegap + 1);
                 if (other)
@@ -53,7 +53,7 @@ public class explosionskill : MonoBehaviour
                     other.GetComponentInParent<EnemyHealth>().TakeDamage(amount, skillcool_Dam.knockbackamount, _stuntime, gameObject.transform, skillcool_Dam.freezingTime, skillcool_Dam.freezamount);
                 }
                 SoundMgr.Instance.playsound(2, skillcool_Dam.soundcode1, skillcool_Dam.volum1);
-                i++;
+                hits++;
             }
         }
     }

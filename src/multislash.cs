@@ -6,7 +6,7 @@ public class multislash : MonoBehaviour
     skillcool_dam skillcool_Dam;
     private float timer;
     private float timer2;
-    int i;
+    int hits;
     int k;
     private float _stuntime;
     private float amount;
@@ -25,7 +25,7 @@ public class multislash : MonoBehaviour
         skilldam = skillcool_Dam.damage;
         timer = 0;
         timer2 = 0;
-        i = 0;
+        hits = 0;
         coll.enabled = false;
         int rate = Random.Range(0, 100);
         if (rate < skillcool_Dam.stunrate)
@@ -75,7 +75,7 @@ public class multislash : MonoBehaviour
     {
         if (other.tag == "EnemyBody")
         {
-            if (i < skillcool_Dam.hitcount)
+            if (hits < skillcool_Dam.hitcount)
             {
                 amount = Random.Range((int)skilldam - (int)skillcool_Dam.damagegap, (int)skilldam + (int)skillcool_Dam.damagegap + 1);
                 if (other)
@@ -83,7 +83,7 @@ public class multislash : MonoBehaviour
                     other.gameObject.GetComponentInParent<EnemyHealth>().TakeDamage(amount, skillcool_Dam.knockbackamount, _stuntime, parentTr, skillcool_Dam.freezingTime, skillcool_Dam.freezamount);
                 }
                 SoundMgr.Instance.playsound(2, skillcool_Dam.soundcode1, skillcool_Dam.volum1);
-                i++;
+                hits++;
             }
         }
     }

@@ -5,7 +5,7 @@ public class normalskill : MonoBehaviour
     public bool continuingskill;
     skillcool_dam skillcool_Dam;
     private float timer;
-    int i;
+    int hits;
     private float _stuntime;
     private float amount;
     float skilldam;
@@ -13,7 +13,7 @@ public class normalskill : MonoBehaviour
     // Use this for initialization
     void Start()
     {
-        i = 0;
+        hits = 0;
         skillcool_Dam = gameObject.GetComponent<skillcool_dam>();
         skilldam = skillcool_Dam.damage;
         int rate = Random.Range(0, 100);
@@ -57,7 +57,7 @@ public class normalskill : MonoBehaviour
     {
         if (other.tag == "EnemyBody")
         {
-            if (i < skillcool_Dam.hitcount)
+            if (hits < skillcool_Dam.hitcount)
             {
                 amount = Random.Range((int)skilldam - (int)skillcool_Dam.damagegap, (int)skilldam + (int)skillcool_Dam.damagegap + 1);
                 if (other)
@@ -65,7 +65,7 @@ public class normalskill : MonoBehaviour
                     other.gameObject.GetComponentInParent<EnemyHealth>().TakeDamage(amount, skillcool_Dam.knockbackamount, _stuntime, gameObject.transform, skillcool_Dam.freezingTime, skillcool_Dam.freezamount);
                 }
                 SoundMgr.Instance.playsound(2, skillcool_Dam.soundcode1, skillcool_Dam.volum1);
-                i++;
+                hits++;
             }
 
         }

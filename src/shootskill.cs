@@ -6,7 +6,7 @@ public class shootskill : MonoBehaviour
     public GameObject muzzle;
     public GameObject explosion;
     skillcool_dam skillcool_Dam;
-    int i;
+    int hits;
     private float _stuntime;
     private float amount;
     float skilldam;
@@ -17,7 +17,7 @@ public class shootskill : MonoBehaviour
         skillcool_Dam = gameObject.GetComponent<skillcool_dam>();
         skilldam = skillcool_Dam.damage;
         Instantiate(muzzle, gameObject.transform.position, gameObject.transform.rotation);
-        i = 0;
+        hits = 0;
         if (explosion)
         {
             explosion.GetComponent<skillcool_dam>().damage = skillcool_Dam.damage;
@@ -45,7 +45,7 @@ public class shootskill : MonoBehaviour
     {
         if (other.tag == "EnemyBody")
         {
-            if (i < skillcool_Dam.hitcount)
+            if (hits < skillcool_Dam.hitcount)
             {
                 amount = Random.Range((int)skilldam - (int)skillcool_Dam.damagegap, (int)skilldam + (int)skillcool_Dam.damagegap + 1);
                 if (other)
@@ -53,7 +53,7 @@ public class shootskill : MonoBehaviour
                     other.gameObject.GetComponentInParent<EnemyHealth>().TakeDamage(amount, skillcool_Dam.knockbackamount, _stuntime, gameObject.transform, skillcool_Dam.freezingTime, skillcool_Dam.freezamount);
                 }
 
-                i++;
+                hits++;
                 if (explosion)
                     Instantiate(explosion, gameObject.transform.position, Quaternion.identity);
                 Destroy(gameObject);
@@ -62,7 +62,7 @@ public class shootskill : MonoBehaviour
         }
         else if (other.tag == "Nexus" || other.tag == "PlayerBD")
         {
-            if (i < skillcool_Dam.hitcount)
+            if (hits < skillcool_Dam.hitcount)
             {
                 if (explosion)
                     Instantiate(explosion, gameObject.transform.position, Quaternion.identity);
