@@ -116,18 +116,18 @@ public class AllianceHealth : MonoBehaviour
             Destroy(gameObject, 3f);
         }
     }
-    void knockback(Transform enemyPos, float kam)
+    void knockback(Transform enemyPos, float knockbackamount)
     {
         // The push points away from the attacker along x only and replaces the current velocity;
         // equal x positions leave it unchanged.
         if (enemyPos.position.x < gameObject.transform.position.x)
         {
-            allirb.velocity = Vector2.right * kam;
+            allirb.velocity = Vector2.right * knockbackamount;
         }
         else if (enemyPos.position.x > gameObject.transform.position.x)
         {
 
-            allirb.velocity = Vector2.left * kam;
+            allirb.velocity = Vector2.left * knockbackamount;
         }
     }
     void Alli3Skill(float alli3heal)

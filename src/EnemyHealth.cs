@@ -88,15 +88,15 @@ public class EnemyHealth : MonoBehaviour
         }
     }
 
-    void knockback(Transform player, float kam)
+    void knockback(Transform atkpos, float knockbackamount)
     {
-        if (player.position.x < gameObject.transform.position.x)
+        if (atkpos.position.x < gameObject.transform.position.x)
         {
-            enemyrb.velocity = Vector2.right * kam;
+            enemyrb.velocity = Vector2.right * knockbackamount;
         }
-        else if(player.position.x > gameObject.transform.position.x)
+        else if(atkpos.position.x > gameObject.transform.position.x)
         {
-            enemyrb.velocity = Vector2.left * kam;
+            enemyrb.velocity = Vector2.left * knockbackamount;
         }
     }
 

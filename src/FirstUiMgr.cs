@@ -59,17 +59,17 @@ public class FirstUiMgr : MonoBehaviour
     void Awake()
     {
         // When two or more objects carry the tag, only the one at index 1 is destroyed.
-        int objs = GameObject.FindGameObjectsWithTag("DataHub").Length; // 씬안에서 오브젝트를 찾아보고
-        if (objs >= 2)
+        int count = GameObject.FindGameObjectsWithTag("DataHub").Length; // 씬안에서 오브젝트를 찾아보고
+        if (count >= 2)
         { // 그 오브젝트가 중복이면 두 번째 것을 없앰
-            GameObject[] objss = GameObject.FindGameObjectsWithTag("DataHub");
-            Destroy(objss[1]);
+            GameObject[] objs = GameObject.FindGameObjectsWithTag("DataHub");
+            Destroy(objs[1]);
         }
-        objs = GameObject.FindGameObjectsWithTag("SoundMgr").Length; // 씬안에서 오브젝트를 찾아보고
-        if (objs >= 2)
+        count = GameObject.FindGameObjectsWithTag("SoundMgr").Length; // 씬안에서 오브젝트를 찾아보고
+        if (count >= 2)
         { // 그 오브젝트가 중복이면 두 번째 것을 없앰
-            GameObject[] objss = GameObject.FindGameObjectsWithTag("SoundMgr");
-            Destroy(objss[1]);
+            GameObject[] objs = GameObject.FindGameObjectsWithTag("SoundMgr");
+            Destroy(objs[1]);
         }
     }
 
@@ -233,13 +233,13 @@ public class FirstUiMgr : MonoBehaviour
         }
     }
 
-    public void Log(string idx)
+    public void Log(string message)
     {
         // The background and text are reset to full alpha because Update fades them every frame;
         // from 255 the background reaches 0 after about 2 s at 0.5 per second and is then hidden.
         log.color = new Color32(0, 0, 0, 255);
         log.gameObject.GetComponentInChildren<Text>().color = new Color32(255, 255, 255, 255);
-        logtxt.text = idx;
+        logtxt.text = message;
         log.gameObject.SetActive(true);
 
         SoundMgr.Instance.playsound(7, 2, 0.3f);

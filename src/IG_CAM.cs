@@ -34,11 +34,11 @@ public class IG_CAM : MonoBehaviour {
         offset = transform.position - target.position;
     }
 
-    public void shaker(float idx, float idx2)
+    public void shaker(float time, float amount)
     {
         originalPos = camTransform.localPosition;
-        shakeAmount = idx2;
-        shakeTime = idx;
+        shakeAmount = amount;
+        shakeTime = time;
     }
 
     void Update()

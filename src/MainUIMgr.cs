@@ -1160,11 +1160,11 @@ public class MainUIMgr : MonoBehaviour
         DispTXT();
     }
 
-    public void Log(string idx)
+    public void Log(string message)
     {
         log.color = new Color32(0, 0, 0, 255);
         log.gameObject.GetComponentInChildren<Text>().color = new Color32(255, 255, 255, 255);
-        logtxt.text = idx;
+        logtxt.text = message;
         log.gameObject.SetActive(true);
 
         SoundMgr.Instance.playsound(7, 2, 0.3f);

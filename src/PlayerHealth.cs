@@ -137,7 +137,7 @@ public class PlayerHealth : MonoBehaviour
         }
     }
 
-    public void TakeDamage(float Damage, float knockbackamount, float stuntimeidx,Transform enemy,float freezetime,float freezeamount,float freezecooldown)
+    public void TakeDamage(float Damage, float knockbackamount, float stuntime,Transform enemy,float freezetime,float freezeamount,float freezecooldown)
     {
         anim.SetTrigger("hit");
         if (!hitFX[0].activeSelf)
@@ -160,9 +160,9 @@ public class PlayerHealth : MonoBehaviour
                 knockback(enemy, knockbackamount);
             }
 
-            if (stuntimeidx > 0)
+            if (stuntime > 0)
             {
-                Stun(stuntimeidx);
+                Stun(stuntime);
             }
         }
 
@@ -186,15 +186,15 @@ public class PlayerHealth : MonoBehaviour
     }
 
 
-    void knockback(Transform enemyPos, float kam)
+    void knockback(Transform enemyPos, float knockbackamount)
     {
         if (enemyPos.position.x < gameObject.transform.position.x)
         {
-            playerrb.velocity = Vector2.right * kam;
+            playerrb.velocity = Vector2.right * knockbackamount;
         }
         else if (enemyPos.position.x > gameObject.transform.position.x)
         {
-            playerrb.velocity = Vector2.left * kam;
+            playerrb.velocity = Vector2.left * knockbackamount;
         }
 
 
@@ -214,9 +214,9 @@ public class PlayerHealth : MonoBehaviour
 
         freezeFX.SetActive(true);
     }
-    void Stun(float stuntimeidx)
+    void Stun(float time)
     {
-        stuntime = stuntimeidx;
+        stuntime = time;
         playerCtrl.enabled = false;
         isStun = true;
 
