@@ -305,7 +305,7 @@ public class EnemyMovement : MonoBehaviour {
 
                     yield return new WaitForSeconds(slimedelay);
 
-                    if (mana == 100 & !isstun) {
+                    if (mana == 100 && !isstun) {
                         if (iG_UIMgr.pause == false) {
                             Instantiate(skillFx, gameObject.transform.position, gameObject.transform.rotation);
                         }

@@ -139,13 +139,13 @@ public class GameMgr : MonoBehaviour
     void BossSpawn(int code)
     {
         int spawnPointIndex = Random.Range(1, points.Length);
-        GameObject beServed = Instantiate(Bossprefab[code], points[spawnPointIndex].position, points[spawnPointIndex].rotation) as GameObject;//프리팹 생성
+        Instantiate(Bossprefab[code], points[spawnPointIndex].position, points[spawnPointIndex].rotation);//프리팹 생성
     }
 
     void Spawn(int code)
     {
         int spawnPointIndex = Random.Range(1, points.Length);
-        GameObject beServed = Instantiate(Enemyprefab[code], points[spawnPointIndex].position, points[spawnPointIndex].rotation) as GameObject;//프리팹 생성
+        Instantiate(Enemyprefab[code], points[spawnPointIndex].position, points[spawnPointIndex].rotation);//프리팹 생성
     }
 
     public void EnemyDieCount()
@@ -324,7 +324,7 @@ public class GameMgr : MonoBehaviour
 
         if (!isGameClear && !isGameOver)
         {
-            player.GetComponent<Transform>().transform.position = respawn.transform.position;
+            player.transform.position = respawn.transform.position;
             player.SetActive(true);
             player.GetComponent<PlayerHealth>().StartCoroutine("PowerOverwhelming");
         }

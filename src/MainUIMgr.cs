@@ -196,8 +196,7 @@ public class MainUIMgr : MonoBehaviour
     {
         for (int i = 0; i < stageButtons.Count; i++)
         {
-            stageidx = 1;
-            stageidx = stageidx * i * 10 + 1;
+            stageidx = i * 10 + 1;
             if (stageidx > DataHub.bestStageLevel + 1)
             {
                 stageButtons[i].interactable = false;
@@ -1892,7 +1891,7 @@ public class MainUIMgr : MonoBehaviour
                      "궁병 : " + DataHub.alii_1_Lv + "\n" +
                      "망치병 : " + DataHub.alii_2_Lv + "\n" +
                      "성직자 : " + DataHub.alii_3_Lv + "\n" +
-                     "최고 스테이지 : " + DataHub.bestStageLevel. ToString();
+                     "최고 스테이지 : " + DataHub.bestStageLevel.ToString();
                 break;
             case 1:
                 localData.lineSpacing = 1.5f;
@@ -1906,7 +1905,7 @@ public class MainUIMgr : MonoBehaviour
                      "Archer : " + DataHub.alii_1_Lv + "\n" +
                      "Hammerman : " + DataHub.alii_2_Lv + "\n" +
                      "Cleric : " + DataHub.alii_3_Lv + "\n" +
-                     "Best stage : " + DataHub.bestStageLevel. ToString();
+                     "Best stage : " + DataHub.bestStageLevel.ToString();
                 break;
             case 2:
                 localData.lineSpacing = 1.4f;
@@ -1920,7 +1919,7 @@ public class MainUIMgr : MonoBehaviour
                      "弓兵 : " + DataHub.alii_1_Lv + "\n" +
                      "ハンマーマン : " + DataHub.alii_2_Lv + "\n" +
                      "聖職者 : " + DataHub.alii_3_Lv + "\n" +
-                     "最高のステージ : " + DataHub.bestStageLevel. ToString();
+                     "最高のステージ : " + DataHub.bestStageLevel.ToString();
                 break;
             case 3:
                 localData.lineSpacing = 1.3f;
@@ -1934,7 +1933,7 @@ public class MainUIMgr : MonoBehaviour
                      "弓箭手 : " + DataHub.alii_1_Lv + "\n" +
                      "錘子人 : " + DataHub.alii_2_Lv + "\n" +
                      "牧師 : " + DataHub.alii_3_Lv + "\n" +
-                     "最好的舞台 : " + DataHub.bestStageLevel. ToString();
+                     "最好的舞台 : " + DataHub.bestStageLevel.ToString();
                 break;
         }
     }

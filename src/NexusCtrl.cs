@@ -34,7 +34,7 @@ public class NexusCtrl : MonoBehaviour
 
         if (ObscuredPrefs.HasKey("NEXUSHEALTH"))
         {
-            currentHealth = ObscuredPrefs.GetFloat("NEXUSHEALTH", 0); ;
+            currentHealth = ObscuredPrefs.GetFloat("NEXUSHEALTH", 0);
             // A stored value above the current maximum is clamped, so the bar never starts past
             // full.
             if(currentHealth>startingHealth)

@@ -220,8 +220,7 @@ public class PlayCloudDataManager : MonoBehaviour
             savedData.text = "No Data saved to the cloud";
             return;
         }
-        string s_cloudData = BytesToString(cloudData);
-        loadedData = s_cloudData;
+        loadedData = BytesToString(cloudData);
     }
 
     // 자동으로 선택한 데이터 세이브 연결
@@ -461,13 +460,12 @@ public class PlayCloudDataManager : MonoBehaviour
         savedData.text="Loading data from cloud..."; 
         LoadFromCloud((string dataToLoad) =>
         {
-            var data = dataToLoad;
             // An empty string covers both an empty slot and a load where nothing was read.
-            if (!string.IsNullOrEmpty(data))
+            if (!string.IsNullOrEmpty(dataToLoad))
             {
                 BinaryFormatter binaryFormatter = new BinaryFormatter();
                 binaryFormatter.Binder = new CloudDataBinder();
-                MemoryStream memoryStream = new MemoryStream(System.Convert.FromBase64String(data));
+                MemoryStream memoryStream = new MemoryStream(System.Convert.FromBase64String(dataToLoad));
                 // Only clouData changes here; DataHub and the stored prefs are left untouched, so
                 // this is a preview of the cloud save.
                 clouData = (CloudData)binaryFormatter.Deserialize(memoryStream);
@@ -567,12 +565,11 @@ public class PlayCloudDataManager : MonoBehaviour
         // comes back.
         LoadFromCloud((string dataToLoad) =>
         {
-            var data = dataToLoad;
-            if (!string.IsNullOrEmpty(data))
+            if (!string.IsNullOrEmpty(dataToLoad))
             {
                 BinaryFormatter binaryFormatter = new BinaryFormatter();
                 binaryFormatter.Binder = new CloudDataBinder();
-                MemoryStream memoryStream = new MemoryStream(System.Convert.FromBase64String(data));
+                MemoryStream memoryStream = new MemoryStream(System.Convert.FromBase64String(dataToLoad));
                 clouData = (CloudData)binaryFormatter.Deserialize(memoryStream);
 
                 // Clears the stored keys before rewriting them, so keys absent from CloudData,

@@ -20,7 +20,7 @@ public class multislash : MonoBehaviour
     {
         coll = GetComponent<BoxCollider2D>();
         delay = GetComponent<ParticleSystem>();
-        parentTr = transform.parent.GetComponent<Transform>();
+        parentTr = transform.parent;
         skillcool_Dam = GetComponentInParent<skillcool_dam>();
         skilldam = skillcool_Dam.damage;
         timer = 0;
