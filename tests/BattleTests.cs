@@ -4,7 +4,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>The battle, scene InGame (B1 to B13 of the jobs).</summary>
+/// <summary>The battle, scene InGame.</summary>
 public class BattleTests : Play
 {
     static PlayerHealth Hero => GameObject.FindGameObjectWithTag("Player").GetComponent<PlayerHealth>();

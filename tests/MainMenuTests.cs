@@ -3,7 +3,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>The main menu, scene Main (M1 to M10 of the jobs).</summary>
+/// <summary>The main menu, scene Main.</summary>
 public class MainMenuTests : Play
 {
     [Fact]

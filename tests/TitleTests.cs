@@ -3,7 +3,7 @@ using CodeStage.AntiCheat.ObscuredTypes;
 using UnityEngine;
 using Xunit;
 
-/// <summary>The title screen, scene First (T1 to T7 of the jobs).</summary>
+/// <summary>The title screen, scene First.</summary>
 public class TitleTests : Play
 {
     [Fact]
