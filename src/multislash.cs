@@ -7,7 +7,6 @@ public class multislash : MonoBehaviour
     private float timer;
     private float timer2;
     int hits;
-    int k;
     private float _stuntime;
     private float amount;
     float skilldam;
